@@ -23,6 +23,7 @@ namespace WebCompanionInstaller
         /// <summary>
         /// Takes no parameters and is reached through the fixed "cancel" path.
         /// </summary>
+        [OperationContract]
         [WebGet(
             ResponseFormat = WebMessageFormat.Json,
             BodyStyle = WebMessageBodyStyle.Bare,

@@ -120,7 +120,7 @@ namespace WebCompanionInstaller.UI
             {
                 PerformStartInstallation(ViewModel.SetAsDefault, ViewModel.SetSearch);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 Trace.WriteLine("Exception occured while reading from web consent screen: " + ex.Message);
                 return;

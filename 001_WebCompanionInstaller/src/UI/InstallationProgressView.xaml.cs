@@ -45,7 +45,7 @@ namespace WebCompanionInstaller.UI
 
         /// <summary>
         /// Only this constructor creates the view model; the parameterless one leaves ViewModel
-        /// null and skips it, while only that one subscribes the header buttons.
+        /// null. Both subscribe the header buttons.
         /// </summary>
         public InstallationProgressView(bool setdefault, bool setsearch)
         {
@@ -53,6 +53,7 @@ namespace WebCompanionInstaller.UI
             SetSearch = setsearch;
             InitializeComponent();
             ViewModel = new InstallerProgressViewModel();
+            SubscibeToSubViewEvents();
             this.Loaded += new RoutedEventHandler(InstallationProgressView_Loaded);
         }
 

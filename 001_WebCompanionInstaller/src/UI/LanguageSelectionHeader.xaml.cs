@@ -69,7 +69,7 @@ namespace WebCompanionInstaller.UI
                 // keeps running unchanged.
                 Process.GetCurrentProcess().Kill();
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
 

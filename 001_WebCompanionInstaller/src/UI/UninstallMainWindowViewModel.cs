@@ -41,7 +41,7 @@ namespace WebCompanionInstaller.UI
                     }
                 }
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 Trace.WriteLine("Error while reading settings from registry " + err.Message);
             }
@@ -66,7 +66,7 @@ namespace WebCompanionInstaller.UI
                     campaignID = values["campaign"].ToString();
                 }
             }
-            catch (Exception err)
+            catch (System.Exception err)
             {
                 Trace.WriteLine("Error while reading partner info from partner.txt " + err.Message);
             }

@@ -1,7 +1,7 @@
 namespace WebCompanionInstaller.UninstallTrackingService {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="UninstallTrackingService.UninstallServiceSoap")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="WebCompanionInstaller.UninstallTrackingService.UninstallServiceSoap")]
     public interface UninstallServiceSoap {
         
         // CODEGEN: Generating message contract since the operation has multiple return values.
