@@ -22,7 +22,7 @@ namespace WebCompanionInstaller.Tests
         public BackendFixture()
         {
             Folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            foreach (var file in new[] { "wb/1.2.3.exe", "wb/browser.exe", "wb/sc.zip", "hms/a.exe", "hms/b.exe" })
+            foreach (var file in new[] { "wb/1.2.3.exe", "wb/browser.exe", "wb/sc.zip", "hms/a.exe" })
             {
                 Directory.CreateDirectory(Path.Combine(Folder, Path.GetDirectoryName(file)));
                 File.WriteAllText(Path.Combine(Folder, file), "content of " + file);

@@ -46,7 +46,7 @@ namespace WebCompanionInstaller.AppCore
             using (var client = new ComponentsServiceSoapClient())
             {
                 var response = client.GetComponentsInfoByProduct("hms", new ComponentsInfoRequest() { Campaign = campaign, Partner = partner, Platform = platform});
-                if (response.Components.Length > 1)
+                if (response.Components.Length > 0)
                 {
                     return response.Components[0].DownloadUrl;
                 }
