@@ -88,15 +88,7 @@ namespace WebCompanionInstaller
         {
             if (_serviceHost != null)
             {
-                try
-                {
-                    _serviceHost.Close();
-                }
-                catch (System.Exception ex)
-                {
-                    Trace.WriteLine("Could not close the local selection service: " + ex.Message);
-                    _serviceHost.Abort();
-                }
+                _serviceHost.Close();
             }
             if (_ownsInstanceMutex)
             {
