@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.ServiceModel;
 using System.Threading;
 using System.Windows;
@@ -52,6 +53,11 @@ namespace WebCompanionInstaller
 
             Controller = new InstallationController();
             CmdLineArgs arguments = new CmdLineArgs(Environment.GetCommandLineArgs());
+            if (arguments.CheckArg("lang"))
+            {
+                // A language change restarts the installer with --lang; its windows open in that language.
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(LanguagesUtil.GetCurrentCultureCode(arguments.GetArgValue("lang")));
+            }
             if (arguments.CheckArg("uninstall"))
             {
                 ShowWindow(new UninstallMainWindow());
