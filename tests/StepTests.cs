@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Microsoft.Win32;
+using Newtonsoft.Json.Linq;
 using WebCompanionInstaller.AppCore;
 using WebCompanionInstaller.Exception;
 using WebCompanionInstaller.UI;
@@ -36,7 +37,7 @@ namespace WebCompanionInstaller.Tests
         {
             var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            var args = new[] { "--homepage=2", "--search=1", "--partner=p1" };
+            var args = new[] { "--homepage=2", "--search=1", "--partner=p1", "--dir=C:\\Temp" };
 
             var step = new CreateInstallTxtFile(new UserSelection(), new CmdLineArgs(args), folder, args);
             step.Perform();
@@ -44,7 +45,7 @@ namespace WebCompanionInstaller.Tests
             var text = File.ReadAllText(Path.Combine(folder, "install.txt"));
             Assert.Contains("\"homepage\" : 2", text);
             Assert.Contains("\"search\" : 1", text);
-            Assert.Contains("\"arguments\" : \" --homepage=2 --search=1 --partner=p1\"", text);
+            Assert.Equal(" --homepage=2 --search=1 --partner=p1 --dir=C:\\Temp", (string)JObject.Parse(text)["arguments"]);
         }
 
         [Fact]

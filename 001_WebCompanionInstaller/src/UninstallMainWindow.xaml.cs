@@ -145,10 +145,9 @@ namespace WebCompanionInstaller
                 _TotalSteps = totalSteps;
                 _CurrentStep = 0;
             }
-            // Integer division: with 3 steps each step is 33, giving 0, 33, 66, never 100. A first
-            // call with totalSteps 0 divides by zero. More calls than steps push past the bar's
-            // Maximum of 100.
-            worker.ReportProgress(((100 / _TotalSteps) * _CurrentStep++), msg);
+            // Multiplying before dividing keeps the percentage exact; until a positive total has
+            // arrived the bar stays at 0. A value past the bar's Maximum of 100 shows as 100.
+            worker.ReportProgress(_TotalSteps > 0 ? 100 * _CurrentStep++ / _TotalSteps : 0, msg);
         }
 
         void progressReport(object sender, ProgressChangedEventArgs e)

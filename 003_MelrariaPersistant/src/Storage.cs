@@ -64,9 +64,12 @@ namespace Melraria.Persistant
 
         public T Get(String name)
         {
-            if (_dictionary.ContainsKey(name))
+            lock (_dictionary)
             {
-                return _dictionary[name];
+                if (_dictionary.ContainsKey(name))
+                {
+                    return _dictionary[name];
+                }
             }
             throw new KeyNotFoundException();
         }

@@ -4,6 +4,7 @@ using WebCompanionInstaller.Exception;
 using WebCompanionInstaller.Utils;
 using System.Linq;
 using System.Text;
+using System.Web;
 
 namespace WebCompanionInstaller.AppCore
 {
@@ -48,7 +49,7 @@ namespace WebCompanionInstaller.AppCore
 					InstallUtils.SetAllowEveryone(_folder);
 				}
 				
-				File.WriteAllText(Path.Combine(_folder,"install.txt"),string.Format(_template,_homepage,_search,_allargs.ToString()));
+				File.WriteAllText(Path.Combine(_folder,"install.txt"),string.Format(_template,_homepage,_search,HttpUtility.JavaScriptStringEncode(_allargs.ToString())));
 			}
 			catch(System.Exception ex)
 			{

@@ -4,10 +4,11 @@ namespace WebCompanionInstaller.AppCore
     {
         /// <summary>
         /// sc.exe expects a space after each "option=", and the quotes keep names and paths that
-        /// contain spaces as single values.
+        /// contain spaces as single values; binPath holds the quoted program path followed by the
+        /// service arguments.
         /// </summary>
         public ExecuteInstallService(string fullPath, string serviceName, string displayName, string serviceArgs)
-            : base("sc.exe", new[] { string.Format("Create \"{0}\" binPath= \"{1}\" DisplayName= \"{2}\" start= auto", serviceName, fullPath, displayName) })
+            : base("sc.exe", new[] { string.Format("Create \"{0}\" binPath= \"\\\"{1}\\\" {3}\" DisplayName= \"{2}\" start= auto", serviceName, fullPath, displayName, serviceArgs) })
         {
             HideWindow = true;
         }

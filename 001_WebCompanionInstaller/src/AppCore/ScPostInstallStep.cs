@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using WebCompanionInstaller.Utils;
 
@@ -16,11 +17,7 @@ namespace WebCompanionInstaller.AppCore
         {
             get
             {
-                if (Helper.IsWindowXP()) return 
-                    string.Format("C:\\Documents and Settings\\All Users\\Start Menu\\Programs\\{0}", InstallUtils.Product);
-
-                return 
-                    string.Format("C:\\ProgramData\\Microsoft\\Windows\\Start Menu\\Programs\\{0}", InstallUtils.Product);
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonPrograms), InstallUtils.Product);
             }
         }
 

@@ -8,6 +8,7 @@ namespace WebCompanionInstaller.AppCore
     class SetAsDefaultStep:IInstallationStep
     {
         private readonly bool _setAsDefault;
+        private bool _isDefault;
 
         public SetAsDefaultStep(CmdLineArgs cmdArgs, UserSelection info)
         {
@@ -17,7 +18,7 @@ namespace WebCompanionInstaller.AppCore
 
         public  void Report()
         {
-            if(_setAsDefault) CommunicationUtils.SendReport("CalmeVik Browser is set as default.", true);
+            if(_setAsDefault && _isDefault) CommunicationUtils.SendReport("CalmeVik Browser is set as default.", true);
         }
 
         public  void Perform()
@@ -48,7 +49,7 @@ namespace WebCompanionInstaller.AppCore
                         return;
                     }
 
-                    popup.ButtonClick("Use CalmeVik Browser as my default browser", "", ControlType.Button);
+                    _isDefault = popup.ButtonClick("Use CalmeVik Browser as my default browser", "", ControlType.Button);
                 }
                 catch (System.Exception)
                 {

@@ -218,10 +218,9 @@ namespace WebCompanionInstaller.UI
                 _TotalSteps = totalSteps;
                 _CurrentStep = 0;
             }
-            // Integer division truncates before multiplying: with 7 steps, 100 / 7 = 14, so step 3
-            // shows 42 and the bar never quite reaches 100. If no positive total has arrived yet,
-            // _TotalSteps is 0 and this divides by zero.
-            worker.ReportProgress(100 / _TotalSteps * _CurrentStep++, msg);
+            // Multiplying before dividing keeps the percentage exact; until a positive total has
+            // arrived the bar stays at 0.
+            worker.ReportProgress(_TotalSteps > 0 ? 100 * _CurrentStep++ / _TotalSteps : 0, msg);
         }
         void progressReport(object sender, ProgressChangedEventArgs e)
         {
@@ -233,10 +232,13 @@ namespace WebCompanionInstaller.UI
 
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // The run is over, so the view stops taking progress reports.
+            CommunicationUtils.ReportProgress -= CommunicationUtils_ReportProgress;
             // Cancelled takes priority, so a failed install (result 1), which also sets Cancel,
-            // shows the cancel screen instead of the error screen.
+            // shows the cancel screen instead of the error screen. An exception thrown by the
+            // background work shows the error screen.
             if (e.Cancelled) SetPage(InstallerViews.InstallationCancelView);
-            else if (_OperationResult != 0) SetPage(InstallerViews.CustomInstallErrorView);
+            else if (e.Error != null || _OperationResult != 0) SetPage(InstallerViews.CustomInstallErrorView);
             else	SetPage(InstallerViews.InstallationSuccessView);
         }
 
