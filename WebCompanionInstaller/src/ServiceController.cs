@@ -14,12 +14,12 @@ namespace WebCompanionInstaller
         internal static event SelectionHandler ReportSelections;
         internal static event CancelClickHandler ReportCancel;
 
-        public static void ReportUserSelection(string hompeage, string search)
+        public static void ReportUserSelection(string homepage, string search)
         {
             // With no subscribers the event is null, so raising it unchecked would throw.
             if (ReportSelections != null)
             {
-                ReportSelections(hompeage, search);
+                ReportSelections(homepage, search);
             }
         }
 

@@ -32,10 +32,10 @@ namespace WebCompanionInstaller
             ViewModel = new UninstallMainWindowViewModel();
 
             // Must run after InitializeComponent, which creates DialogHeader.
-            SubscibeToSubViewEvents();
+            SubscribeToSubViewEvents();
         }
 
-        private void SubscibeToSubViewEvents()
+        private void SubscribeToSubViewEvents()
         {
             DialogHeader.CloseButtonClicked += new InstallerHeader.ButtonClickedEventHandler(DialogHeader_CloseButtonClicked);
             DialogHeader.MinimizeButtonClicked += new InstallerHeader.ButtonClickedEventHandler(DialogHeader_MinimizeButtonClicked);

@@ -37,16 +37,16 @@ namespace WebCompanionInstaller.AppCore
         /// </summary>
         private delegate void InstantReporting(ReportInstallationResultStep step);
 
-        private void SendPostRequest<TRequestType>(TRequestType req, string tp)
+        private void SendPostRequest<TRequestType>(TRequestType req, string reportType)
         {
             // Placeholder {1} is the base URL and {0} the report type, giving e.g.
             // "<ReportingUrl>?Type=CompleteInstall&ProductID=<ProductID>".
-            var url = string.Format("{1}?Type={0}&ProductID={2}", tp, Settings.Default.ReportingUrl, Settings.Default.ProductID);
-            var j = JsonConvert.SerializeObject(req);
+            var url = string.Format("{1}?Type={0}&ProductID={2}", reportType, Settings.Default.ReportingUrl, Settings.Default.ProductID);
+            var json = JsonConvert.SerializeObject(req);
 
             // Doubled braces are literal braces in string.Format, so the body is {"Data":
             // <serialized request>}.
-            BrowserParameters.RestHelper.SendPostRequest(url, string.Format(@"{{""Data"": {0}}}", j));
+            BrowserParameters.RestHelper.SendPostRequest(url, string.Format(@"{{""Data"": {0}}}", json));
         }
 
         /// <summary>

@@ -14,10 +14,10 @@ namespace WebCompanionInstaller.AppCore
 
         public void Perform()
         {
-            var imbeddedAvertSetupFolder = new[] { "Application", "1.0.0.112", "Installer", "setup.exe" };
+            var embeddedAvertSetupFolder = new[] { "Application", "1.0.0.112", "Installer", "setup.exe" };
             var programDataFolder = InstallUtils.GetInstallFolder();
 
-            var avertSetupExePath = Path.Combine(new[] { programDataFolder, string.Join(Path.DirectorySeparatorChar.ToString(),imbeddedAvertSetupFolder ) });
+            var avertSetupExePath = Path.Combine(new[] { programDataFolder, string.Join(Path.DirectorySeparatorChar.ToString(),embeddedAvertSetupFolder ) });
 
             Process.Start(new ProcessStartInfo() { Arguments = " --uninstall --system-level --force-uninstall", FileName = avertSetupExePath });
         }

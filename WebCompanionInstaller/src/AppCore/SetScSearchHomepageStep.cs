@@ -11,7 +11,7 @@ namespace WebCompanionInstaller.AppCore
 	{
 		const string URL = "TemplateUrl";
 		const string yahooTemplateURL = "yahooUrl";
-		const string bingTempleateURL = "bingUrl";
+		const string bingTemplateURL = "bingUrl";
 		const string yahooSearchURL = "yahooSearchUrl";
 		const string bingSearchURL = "bingSearchUrl";
 		const string _productid = "mz";
@@ -63,7 +63,7 @@ namespace WebCompanionInstaller.AppCore
 		    //write to persistant storage
 		    var psr = new Melraria.Persistant.Storage<string>();
             psr.Set(URL, currentSearchEngine.WebBarSearchTemplate);
-            psr.Set(bingTempleateURL, new Bing(_culture, _partner, _campaign).HomePage);
+            psr.Set(bingTemplateURL, new Bing(_culture, _partner, _campaign).HomePage);
             psr.Set(yahooTemplateURL, new Yahoo(_culture, _partner, _campaign).HomePage);
             psr.Set(yahooSearchURL, yahoo.WebBarSearchTemplate);
             psr.Set(bingSearchURL, bing.WebBarSearchTemplate);

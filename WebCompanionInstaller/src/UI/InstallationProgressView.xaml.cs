@@ -53,7 +53,7 @@ namespace WebCompanionInstaller.UI
             SetSearch = setsearch;
             InitializeComponent();
             ViewModel = new InstallerProgressViewModel();
-            SubscibeToSubViewEvents();
+            SubscribeToSubViewEvents();
             this.Loaded += new RoutedEventHandler(InstallationProgressView_Loaded);
         }
 
@@ -61,10 +61,10 @@ namespace WebCompanionInstaller.UI
         {
             InitializeComponent();
             this.Loaded += new RoutedEventHandler(InstallationProgressView_Loaded);
-            SubscibeToSubViewEvents();
+            SubscribeToSubViewEvents();
         }
 
-        private void SubscibeToSubViewEvents()
+        private void SubscribeToSubViewEvents()
         {
             DialogHeader.CloseButtonClicked += DialogHeader_CloseButtonClicked;
             DialogHeader.MinimizeButtonClicked += DialogHeader_MinimizeButtonClicked;

@@ -62,8 +62,8 @@ namespace WebCompanionInstaller.UI
 
                 string tempFilePath = Path.Combine(tempFolderPath, AppDomain.CurrentDomain.FriendlyName);
                 // WaitForExit is false so this process can end right after starting the copy.
-                ExecuteCommandStep urtsStep = new ExecuteCommandStep(tempFilePath, updatedArgs) { WorkingFolder = tempFolderPath, WaitForExit = false};
-                urtsStep.Perform();
+                ExecuteCommandStep restartStep = new ExecuteCommandStep(tempFilePath, updatedArgs) { WorkingFolder = tempFolderPath, WaitForExit = false};
+                restartStep.Perform();
                 // Kill ends the process at once, with no shutdown or cleanup handlers. If anything
                 // fails before this point, the exception is swallowed and the current instance
                 // keeps running unchanged.
