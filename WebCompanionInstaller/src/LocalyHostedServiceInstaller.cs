@@ -22,10 +22,7 @@ namespace WebCompanionInstaller
         /// </summary>
         public void GetDropDownValues(string homepage, string search)
         {
-            string homepageLocal = homepage;
-            string searchLocal = search;
-            
-            ServiceController.ReportUserSelection(homepageLocal, searchLocal);
+            ServiceController.ReportUserSelection(homepage, search);
         }
 
         #endregion

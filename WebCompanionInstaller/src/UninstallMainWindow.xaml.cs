@@ -155,7 +155,7 @@ namespace WebCompanionInstaller
             ProgressBar1.Value = e.ProgressPercentage;
             // Runs on the UI thread through ProgressChanged; the view model raises PropertyChanged
             // so MessageText updates.
-            ViewModel.UninstallMessage = (String.Format("{0}", (String)e.UserState));
+            ViewModel.UninstallMessage = String.Format("{0}", e.UserState);
         }
 
         public void SetPage(UserControl page)

@@ -26,8 +26,7 @@ namespace WebCompanionInstaller.UI
         {
             try
             {
-                string keyPath = @"SOFTWARE\Melraria\Web Companion";
-                using (RegistryKey lmKey = Registry.LocalMachine.OpenSubKey(keyPath))
+                using (RegistryKey lmKey = Registry.LocalMachine.OpenSubKey(InstallUtils.RegistryKeyPath))
                 {
                     if (lmKey != null)
                     {
